@@ -734,7 +734,7 @@ public class PomerajBrusa : MonoBehaviour
 				//posto ubacuje materijal igraca u sigala i ovakav uradi da vrati materijal na prethodni
 				StartCoroutine("VratiMaterijalNaIgraca");
 
-				GameObject.Find("PozadinaCelaIza").transform.GetComponent<paralax>().smrtutoku=true;
+				GameObject.Find("PozadinaCelaIza").transform.GetComponent<PozadinaParalax>().smrtutoku=true;
 			
 				GameObject.Find("UmreoEkran").SendMessage("Umreo");
 
@@ -977,7 +977,7 @@ public class PomerajBrusa : MonoBehaviour
 		}
 
 		GameObject.Find("KontrolerZaOruzja").SendMessage("NastaviPadanje");
-		GameObject.Find("PozadinaCelaIza").transform.GetComponent<paralax>().smrtutoku=false;
+		GameObject.Find("PozadinaCelaIza").transform.GetComponent<PozadinaParalax>().smrtutoku=false;
 	}
 
 	IEnumerator CekajDaSeVratiUPocetniPolozaj(bool desnolevo)

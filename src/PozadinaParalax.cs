@@ -3,6 +3,8 @@ using UnityEngine;
 public class PozadinaParalax : MonoBehaviour 
 {
     public Transform Igrac;
+    // Set by PomerajBrusa while the hero is dead, cleared on revival.
+    public bool smrtutoku;
 	void Start () 
     {
         
