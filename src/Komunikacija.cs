@@ -26,6 +26,7 @@ public class Komunikacija : MonoBehaviour
     public GameObject LeaderBoardEkran;
     public GameObject EkranNemaVideoOglasa;
     public GameObject EkranNijeOnline;
+    public GameObject EkranZaOtkljucavanjeStivena;
     private bool smeFacebookLogIn;
     private bool smeGoogleLogIn;
     private int rbZaEveryPlay = -1;
@@ -65,7 +66,7 @@ public class Komunikacija : MonoBehaviour
 		if(PrvaScena)	TimeGame.SendMessage("RefreshujZivote");
 	}
     /// <summary>
-    /// Records the unlock only; no menu refresh follows.
+    /// Records the unlock; in the menus the open unlock offer then shows the unlocked notice.
     /// </summary>
     void KupioStivena()
     {
@@ -73,7 +74,7 @@ public class Komunikacija : MonoBehaviour
         PlayerPrefs.SetString("StivenKupljen", "otkljucan");
         if(PrvaScena)
         {
-            
+            EkranZaOtkljucavanjeStivena.SendMessage("OtkljucajStivena", SendMessageOptions.DontRequireReceiver);
         }
     }
 	/// <summary>
@@ -211,7 +212,7 @@ public class Komunikacija : MonoBehaviour
 	
 	void UlogujSeNaFace()
 	{
-        
+        Platforma.PrijaviSe("UlogovaoSeNaFacebook");
 	}
 	
 	void FacebookScore(int score)
@@ -221,17 +222,17 @@ public class Komunikacija : MonoBehaviour
 	
 	void FacebookLike()
 	{
-		
+		Platforma.Zahtev("FacebookLike", "");
 	}
 	
 	void AskFriends()
 	{
-		
+		Platforma.Zahtev("AskFriends", "");
 	}
 	
 	void UlogujSeNaGoogle()
 	{
-	
+		Platforma.PrijaviSe("UlogovaoSeNaGoogle");
 	}
 	
 	void LeaderBoard()
@@ -241,12 +242,12 @@ public class Komunikacija : MonoBehaviour
 	
 	void PublishScore(string score)
 	{
-	
+		Platforma.Zahtev("PublishScore", score);
 	}
 	
 	void SacuvajNaCloud(string nivo)
 	{
-		
+		Platforma.Zahtev("SacuvajNaCloud", nivo);
 	}
 	
 	void Awake()
@@ -261,7 +262,7 @@ public class Komunikacija : MonoBehaviour
 	
 	void GetMore(int AdColonyIliEverPlay)
 	{
-
+		Platforma.TraziVideo();
 	}
 	
 	public void PustiVunglu(string zakoje)
@@ -282,6 +283,7 @@ public class Komunikacija : MonoBehaviour
 	void KupiStivena(int AdColonyIliEverPlay)
 	{
         Debug.Log("Komuninkacija pozvan KupiStivena");
+		Platforma.Kupi("KupiStivena", "KupioStivena");
 	}
 	
 	void KupiBooster1(int AdColonyIliEverPlay)
@@ -318,21 +320,21 @@ public class Komunikacija : MonoBehaviour
 	}
 	public void MoreApps()
 	{
-
+		Platforma.Zahtev("MoreApps", "");
 	}
 	void Rate()
 	{
-		
+		Platforma.Zahtev("Rate", "");
 	}
 	
 	public void Reklame(string odakle)
 	{
-		
+		Platforma.Zahtev("Reklame", odakle);
 	}
 	
 	public void UkljuciNotifikacije()
 	{
-		
+		Platforma.Zahtev("UkljuciNotifikacije", "");
 	}
 	public void UpaliNotifikacije()
 	{
