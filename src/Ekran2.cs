@@ -21,8 +21,8 @@ public class Ekran2 : MonoBehaviour {
 
 	public Transform TackicaLevo;
 	public Transform TackicaDesno;
-	private Vector3 ManjaTackica;
-	private Vector3 VecaTackica;
+	private Vector3 ManjaTackica = new Vector3(0.5f,0.5f,1f);
+	private Vector3 VecaTackica = new Vector3(1f,1f,1f);
 
 	public float pozXSlider;
 
@@ -111,8 +111,8 @@ public class Ekran2 : MonoBehaviour {
 			Levels.transform.position = new Vector3(-24f, Levels.transform.position.y, Levels.transform.position.z);
 			
 			
-			// ManjaTackica and VecaTackica are filled in Start, which Unity runs after the first
-			// OnEnable, so on the first enable both dots get a zero scale here.
+			// The dot sizes are set where they are declared, because this first OnEnable runs before
+			// Start.
 			TackicaLevo.localScale = ManjaTackica;
 			TackicaDesno.localScale = VecaTackica;
 			
@@ -152,8 +152,6 @@ public class Ekran2 : MonoBehaviour {
         }
         
 		
-		ManjaTackica = new Vector3(0.5f,0.5f,1f);
-		VecaTackica = new Vector3(1f,1f,1f);
 		
 			
 		
@@ -216,9 +214,9 @@ public class Ekran2 : MonoBehaviour {
 				SliciceNivoi[i].renderer.material.color = new Color(0.2f, 0.2f, 0.2f, 1f);
 		}
 		
-		// Unlike OnEnable, the page switch here starts at 7, so with exactly 6 the strip stays on
-		// the first page.
-		if (OtkljucanoDo > 6)
+		// As in OnEnable, the strip goes to the second page once the highest level is past the
+		// first six.
+		if (OtkljucanoDo > 5)
         {
             
 			Levels.transform.position = new Vector3(-24f, Levels.transform.position.y, Levels.transform.position.z);

@@ -59,8 +59,9 @@ public class Ekran3 : MonoBehaviour {
 	{
 		DugmeSrce.SetActive(false);
 		
-		// Focus starts on the second character only after it is unlocked in this instance;
-		// StivenUnlocked is set only by OtkljucajStivena.
+		// A bought character ("StivenKupljen") counts as unlocked, also after a restart, and then
+		// focus starts on it.
+		if (PlayerPrefs.HasKey("StivenKupljen")) StivenUnlocked = true;
 		if (StivenUnlocked)
 		{
 			indeksaktivnogdugmeta = 2;

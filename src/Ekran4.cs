@@ -67,16 +67,19 @@ public class Ekran4 : MonoBehaviour {
 			pozicija = gameObject.transform.position;
 			// Moves this screen far off view while the booster reward screen is shown.
 			gameObject.transform.position = new Vector3(200,200,200);
+			NagradniEkranZaBoostere.SetActive(true);
 		}
 		else if (PlayerPrefs.GetInt("mesecbooster") < DatumPromenljiva.Month)
 		{	ZapamtiVreme();
 			pozicija = gameObject.transform.position;
 			gameObject.transform.position = new Vector3(200,200,200);
+			NagradniEkranZaBoostere.SetActive(true);
 		}
 		else if (PlayerPrefs.GetInt("danbooster") < DatumPromenljiva.Day)
 		{	ZapamtiVreme();
 			pozicija = gameObject.transform.position;
 			gameObject.transform.position = new Vector3(200,200,200);
+			NagradniEkranZaBoostere.SetActive(true);
 		}
 
 		KomunikacijaGame.SendMessage("FlurryEventSaParametrom","Final Play");

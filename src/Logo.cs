@@ -22,7 +22,7 @@ public class Logo : MonoBehaviour {
 	public GameObject Linija6;
 	public GameObject Linija7;
 	int stanje=-1;
-	bool y8logo;
+	bool y8logo=true;
 	bool josjedankontrolniboolfuj;
 	
 	

@@ -49,9 +49,9 @@ public class ProsaoNivoEkran : MonoBehaviour {
 		
 		// Clears the Olaksaj flag stored for this level number now that the level was passed.
 		PlayerPrefs.SetInt("Olaksaj"+nivo.ToString(),0);
-		// The key read here is the empty string; when it holds "arapski" the number is written
-		// before the level text instead of after it.
-		if(PlayerPrefs.GetString("")=="arapski")
+		// With Arabic chosen ("SetovanJezik") the number is written before the level text instead
+		// of after it.
+		if(PlayerPrefs.GetString("SetovanJezik")=="arapski")
 		NaslovText.text=nivo+" "+PlayerPrefs.GetString("LevelTekst");
 		else
 		NaslovText.text=PlayerPrefs.GetString("LevelTekst")+" "+nivo;

@@ -11,7 +11,7 @@ public class Settings : MonoBehaviour {
 	
 	public GameObject KomunikacijaGame;
 	public GameObject JezikEkran;
-	private string[] Jezici=new string[]{"engleski","francuski","ruski","nemacki","spanski","portugalski","arapski","tajlandski","grcki","turski","koreanski","indonezanski","srpski","hrvatski","vijetnamski","malezijski","kineski"};
+	private string[] Jezici=new string[]{"engleski","francuski","ruski","nemacki","spanski","portugalski","arapski","tajlandski","grcki","turski","italijanski","indonezanski","srpski","hrvatski","vijetnamski","malezijski","kineski"};
 	private int pom=1;
 	public GameObject Crveno;
 	public GameObject Zeleno;

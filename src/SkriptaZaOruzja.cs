@@ -99,6 +99,10 @@ public class SkriptaZaOruzja : MonoBehaviour {
             }
         }
 
+        // From here on nivo is a zero-based row index, used for picking weights, for the easing
+        // below and for the drop interval.
+        nivo--;
+
         float PadanjeSpori = (0.25f);
 
         int KolikoSuOruzjaVazna = 3;
@@ -129,9 +133,6 @@ public class SkriptaZaOruzja : MonoBehaviour {
 
             vremeizmedjudvekutije[nivo] = vremeizmedjudvekutije[nivo] - Olaksaj*PadanjeSpori;
         }
-        // From here on nivo is a zero-based row index, used both for picking weights and for the
-        // drop interval.
-        nivo--;
         GranicaIgralistaLevo = GranicaIgralistaLevo + 3;
         //da bi se namestilo da se kutije instanciraju tamo gde se zavrsava igraliste
         int x = GranicaIgralistaLevo;

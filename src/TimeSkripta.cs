@@ -68,15 +68,15 @@ public class TimeSkripta : MonoBehaviour {
 		minut2=PlayerPrefs.GetInt("minut");
 		sekunda2=PlayerPrefs.GetInt("sekunda");
 		
-		VremeKadDaDoda=new DateTime(godina2,mesec2,dan2,sat2,minut2,sekunda);
+		VremeKadDaDoda=new DateTime(godina2,mesec2,dan2,sat2,minut2,sekunda2);
 		
 		razlika=DatumVremePromenljiva-VremeKadDaDoda;
 
-		if(razlika.Minutes>0 && BrojZivota==0)
+		if(razlika.TotalMinutes>0 && BrojZivota==0)
 		{
 			SacuvajSledeceVreme();
 			// For example, 45 minutes gives 45/20+1 = 3 lives, and DodajZivot caps the total at 5.
-			int broj=razlika.Minutes/20+1;
+			int broj=(int)razlika.TotalMinutes/20+1;
 			DodajZivot(broj);
 		}
 		else if(BrojZivota==0)
@@ -139,14 +139,14 @@ public class TimeSkripta : MonoBehaviour {
 			minut2=PlayerPrefs.GetInt("minut");
 			sekunda2=PlayerPrefs.GetInt("sekunda");
 			
-			VremeKadDaDoda=new DateTime(godina2,mesec2,dan2,sat2,minut2,0);
+			VremeKadDaDoda=new DateTime(godina2,mesec2,dan2,sat2,minut2,sekunda2);
 			
 			razlika=DatumVremePromenljiva-VremeKadDaDoda;
 			
-			if(razlika.Minutes>0 && BrojZivota==0)
+			if(razlika.TotalMinutes>0 && BrojZivota==0)
 			{
 				SacuvajSledeceVreme();
-				int broj=razlika.Minutes/20+1;
+				int broj=(int)razlika.TotalMinutes/20+1;
 				DodajZivot(broj);
 			}
 			else if(BrojZivota==0)

@@ -58,9 +58,9 @@ public class UmreoSigurnoEkran : MonoBehaviour
             olaksaj++;
             PlayerPrefs.SetInt("Olaksaj" + nivo.ToString(),olaksaj);
         }
-        // Reads the language setting stored under the empty key; for "arapski" the word order is
+        // Reads the chosen language ("SetovanJezik"); for "arapski" the word order is
         // reversed so the title reads correctly right to left.
-        if (PlayerPrefs.GetString("") == "arapski")
+        if (PlayerPrefs.GetString("SetovanJezik") == "arapski")
         {
             NaslovText.text = " Failed  " +
                       nivo.ToString()

@@ -178,7 +178,7 @@ public class XMLParserStrip : MonoBehaviour {
 			Tekstovi[i].renderer.sharedMaterial=materijalzaariel;
 			Tekstovi[i].font=govnjiviariel;
 
-			ArabicFixer.Fix(Tekstovi[i].text);
+			Tekstovi[i].text=ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 }
