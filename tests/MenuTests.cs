@@ -96,6 +96,43 @@ public class MenuTests : IgraTest
 		Assert.Equal(7, PlayerPrefs.GetInt("nivo"));
 	}
 
+	/// <summary>The index of the one highlight shown on the open screen.</summary>
+	static int Focus()
+	{
+		return Enumerable.Range(0, 13).Single(i => Shown("Moga" + i));
+	}
+
+	[Fact]
+	public void MainMenuAndLevelSelectKeyboardGrids()
+	{
+		Open(2);
+		Run("key RightArrow");
+		Assert.Equal(0, Focus());
+		Run("key DownArrow", "key RightArrow", "key RightArrow", "key RightArrow");
+		Assert.Equal(5, Focus());
+		for (int i = 0; i < 5; i++) Run("key LeftArrow");
+		Assert.Equal(1, Focus());
+		Run("key UpArrow");
+		Assert.Equal(0, Focus());
+
+		OpenAt(2);
+		Run("key DownArrow", "key DownArrow");
+		Assert.Equal(4, Focus());
+		Run("key UpArrow", "key UpArrow");
+		Assert.Equal(0, Focus());
+		Run("key DownArrow");
+		for (int i = 0; i < 6; i++) Run("key RightArrow");
+		Assert.Equal(7, Focus());
+		Run("key DownArrow", "key DownArrow");
+		Assert.Equal(10, Focus());
+		Run("key UpArrow", "key UpArrow");
+		Assert.Equal(7, Focus());
+		for (int i = 0; i < 7; i++) Run("key RightArrow");
+		Assert.Equal(12, Focus());
+		Run("key Return");
+		Assert.True(Shown("DrugiEkran"));
+	}
+
 	[Fact]
 	public void CharacterSelectStoresBruceAndOffersTheLockedSteven()
 	{
@@ -214,6 +251,19 @@ public class MenuTests : IgraTest
 	}
 
 	[Fact]
+	public void TextsFollowTheChosenLanguageThenTheSystemOneThenEnglish()
+	{
+		Open(2);
+		Assert.Equal("Log in with Facebook", Text("Tekst0"));
+		PlayerPrefs.SetString("JezikIzSistemaJe", "nemacki");
+		Open(2);
+		Assert.Equal("Mit Facebook anmelden", Text("Tekst0"));
+		PlayerPrefs.SetString("SetovanJezik", "spanski");
+		Open(2);
+		Assert.Equal("Iniciar sesión con Facebook", Text("Tekst0"));
+	}
+
+	[Fact]
 	public void ArabicTextsAreReshapedAndTheSignInLabelsReversed()
 	{
 		const string signIn = "تسجيل الدخول عبر جوجل", level = "المستوى";
@@ -269,6 +319,19 @@ public class MenuTests : IgraTest
 		Open(2);
 		Assert.Equal(1, Lives);
 		Assert.Equal("1", Text("ZivotiSrce"));
+	}
+
+	[Fact]
+	public void LivesComeBackOnePerTwentyMinutesUpToFive()
+	{
+		PlayerPrefs.SetInt("BrojZivota", 0);
+		StoreTime(DateTime.Now.AddMinutes(-45));
+		Open(2);
+		Assert.Equal(3, Lives);
+		PlayerPrefs.SetInt("BrojZivota", 0);
+		StoreTime(DateTime.Now.AddHours(-3));
+		Open(2);
+		Assert.Equal(5, Lives);
 	}
 
 	[Fact]

@@ -45,8 +45,6 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
 			go.keep = true;
 		}
-
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 	}
 
 	public sealed class GameObject : Object
@@ -65,8 +63,6 @@ namespace UnityEngine
 			components.Add(t);
 			Engine.objects.Add(this);
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform { get { return t; } }
 		public GameObject gameObject { get { return this; } }
@@ -165,9 +161,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return go.guiText; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 
 		internal virtual Component CopyFor(GameObject owner)
 		{

@@ -35,7 +35,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Space, Return, Escape, A, D, P, UpArrow, DownArrow, RightArrow, LeftArrow }
+	public enum KeyCode { Space, Return, Escape, A, D, P, UpArrow, DownArrow, RightArrow, LeftArrow }
 
 	public struct Touch
 	{
