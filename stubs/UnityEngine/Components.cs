@@ -106,7 +106,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material shared;
-		public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
+		public Material material { get { return shared ?? (shared = new Material()); } }
 		public Material sharedMaterial { get { return shared; } set { shared = value; } }
 	}
 
@@ -118,7 +118,7 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		Mesh m;
-		public Mesh mesh { get { return m ?? (m = new Mesh()); } set { m = value; } }
+		public Mesh mesh { get { return m ?? (m = new Mesh()); } }
 	}
 
 	public class Font : Object { }
