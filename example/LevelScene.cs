@@ -108,7 +108,8 @@ public static partial class Scenes
 		{
 			GameObject kutija = O("Kutija" + i);
 			GameObject pada = O("Oruzje" + i, kutija, 0, 0, 0);
-			pada.AddComponent<Animation>();
+			// Its "Pad" clip drops it from above onto its own crate, ending on the ground.
+			pada.AddComponent<Animation>()["Pad"].localPosition = new[] { new Vector3(0, 10, 0), Vector3.zero };
 			pada.AddComponent<CekajIDeaktivirajKutiju>();
 			kutije.PrefabKutije[i] = Engine.Prefab(kutija);
 		}

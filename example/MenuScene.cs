@@ -205,9 +205,10 @@ public static partial class Scenes
 		Button("OKEkranNagradniBooster", nagradni, 0, -4);
 		noMore.AddComponent<NoMoreLivesEkran>();
 		Button("AskFriendsDugme", noMore, -3, -3);
-		Button("GetMoreDugme", noMore, 3, -3);
 		Button("xDugme", noMore, 8, 5);
 		Text("PorukaNoMore", noMore, "No more lives", 0, 3);
+		// Child 3, which the dialog hides on every open.
+		Button("GetMoreDugme", noMore, 3, -3);
 
 		// Credits, sign-in screens, languages
 		EkranCredits ec = credits.AddComponent<EkranCredits>();

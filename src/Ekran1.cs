@@ -181,7 +181,7 @@ public class Ekran1 : MonoBehaviour
                 }
                 else if (indeksaktivnogdugmeta == 3)
                 {
-                    Debug.Log("MoreApps");
+                    StartCoroutine(MoreApps());
                 }
                 else if(indeksaktivnogdugmeta == 4)
                 {

@@ -88,11 +88,12 @@ public class Ekran4 : MonoBehaviour {
 		BrojZivota = PlayerPrefs.GetInt("BrojZivota");
 		KomunikacijaGame.SendMessage("ObustaviReklame");
 
-		// With zero lives the preloader is never started and the screen stays open.
+		// With zero lives the no-more-lives dialog opens instead of the preloader.
 		if (BrojZivota > 0)
 		{
 			StartCoroutine(UcitajPreloader());
 		}
+		else NoMoreEkran.SetActive(true);
 		
 		// All children start hidden on every enable.
 		for (int i=0; i<gameObject.transform.childCount; i++)
@@ -151,7 +152,12 @@ public class Ekran4 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		// At zero lives, once the no-more-lives dialog is closed, character select opens again.
+		if (BrojZivota <= 0 && !NoMoreEkran.activeInHierarchy && !NagradniEkranZaBoostere.activeInHierarchy)
+		{
+			TreciEkran.SetActive(true);
+			gameObject.SetActive(false);
+		}
 	}
 	/// <summary>
 	/// Shows the pre-ad dialog with only the icon for booster 1 (health), 2 (shield) or 3 (swords);

@@ -59,6 +59,8 @@ public class PauseMenu : MonoBehaviour {
 					Settings.SetActive(true);
 				}
 				else if(indeksaktivnogdugmeta==2){
+					PlayerPrefs.SetInt("BrojZivota",PlayerPrefs.GetInt("BrojZivota")-1);
+					if(PlayerPrefs.GetInt("BrojZivota")==0){SacuvajSledeceVreme();}
 					Time.timeScale=1;
 					GlavnaPrviMeni.UcitajSta=2;
 					Application.LoadLevel(2);

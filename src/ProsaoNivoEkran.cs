@@ -58,7 +58,7 @@ public class ProsaoNivoEkran : MonoBehaviour {
 		
 		StartCoroutine(Reklame());
 		
-		// Level 12 gets no continue button; keyboard Enter on index 2 still advances past it.
+		// Level 12 gets no continue button, and Enter on index 2 does nothing there.
 		if(nivo==12)
 		ContinueDugme.SetActive(false);
 		
@@ -178,7 +178,7 @@ public class ProsaoNivoEkran : MonoBehaviour {
 		}
 		if((Input.GetKeyUp(KeyCode.Return) && !otkljucavaStivena) || (Input.GetKeyUp(KeyCode.Space) && !otkljucavaStivena))
 		{
-			if(indeksaktivnogdugmeta==2)
+			if(indeksaktivnogdugmeta==2 && ContinueDugme.activeSelf)
 			{
 				// Enter on continue advances the level before saving it; restart reloads the same
 				// stored level.

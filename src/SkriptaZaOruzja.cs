@@ -234,7 +234,7 @@ public class SkriptaZaOruzja : MonoBehaviour {
         PozicijaIgracaUDatomTrenutku = Igrac.transform.position.x;
 
         // Near the edges the centre index is clamped to 0 or 62, which assumes 63 crates.
-        if (PozicijaIgracaUDatomTrenutku > (GranicaIgralistaDesno - 1))//62 max
+        if (PozicijaIgracaUDatomTrenutku > (GranicaIgralistaDesno - 3))//62 max
         {
             //u zavisnosti gde je igrac trenutno tamo ce se dodeliti kutija koja ce padati
             pomindeks = 62;

@@ -46,9 +46,11 @@ public class MenuTests : IgraTest
 	{
 		Open(2);
 		Assert.Equal("5", Text("ZivotiSrce"));
+		Run("key DownArrow", "key Return");
+		Assert.True(Printed("Platforma: MoreApps"));
 		Run("click AppStore", "click MoreGames", "click Settings");
 		Assert.True(Printed("OpenURL https://itunes.apple.com/us/app/sample-app/id000000000?mt=8"));
-		Assert.True(Printed("Platforma: MoreApps"));
+		Assert.Equal(2, Engine.Lines.Count(l => l.Contains("Platforma: MoreApps")));
 		Assert.True(Shown("SettingsEkran"));
 		Run("key Escape", "click Credits");
 		Assert.False(Shown("SettingsEkran"));
@@ -337,7 +339,10 @@ public class MenuTests : IgraTest
 	[Fact]
 	public void BeforeTheStoredTimeACountdownRunsAndTheStartScreenWaits()
 	{
+		PlayerPrefs.SetInt("nivo", 1);
 		PlayerPrefs.SetInt("BrojZivota", 0);
+		// The stored time has whole seconds: start early in a second, so the count does not cross one.
+		if (DateTime.Now.Millisecond > 500) Thread.Sleep(1000 - DateTime.Now.Millisecond);
 		StoreTime(DateTime.Now.AddSeconds(30));
 		OpenAt(3);
 		Run("wait 2.5");
@@ -354,6 +359,8 @@ public class MenuTests : IgraTest
 		StoreTime(DateTime.Now.AddSeconds(-30));
 		Run("pause");
 		Assert.Equal(1, Lives);
+		Run("key Escape", "wait 0.1", "click BrusDugme", "wait 1.1");
+		Assert.True(Printed("Loading scene PreloaderScena"));
 	}
 
 	[Fact]
@@ -440,11 +447,6 @@ public class MenuTests : IgraTest
 		Run("key Escape");
 		Assert.False(Shown("EkranNijeOnline"));
 		Assert.False(Printed("Quit"));
-		Root("NoMoreLivesEkran").SetActive(true);
-		Assert.False(Shown("PorukaNoMore"));
-		Run("click AskFriendsDugme", "click xDugme");
-		Assert.True(Printed("Platforma: AskFriends"));
-		Assert.False(Shown("NoMoreLivesEkran"));
 		Root("EkranBuyFullGame").SetActive(true);
 		Assert.True(Get<Animation>("DugmeBuyFullGame").IsPlaying("playpulse"));
 		Assert.Equal(Camera.main.ScreenToWorldPoint(Vector3.zero).x + 1.75f, Find("DugmeIksic").transform.localPosition.x, 3);
@@ -453,6 +455,16 @@ public class MenuTests : IgraTest
 		Run("click IksicTutorijal");
 		Assert.True(Shown("PrviEkran"));
 		Assert.False(Shown("EkranTutorijalVebPlejer"));
+
+		PlayerPrefs.SetInt("BrojZivota", 0);
+		StoreTime(DateTime.Now.AddMinutes(5));
+		OpenAt(3);
+		Assert.True(Shown("NoMoreLivesEkran"));
+		Assert.False(Shown("GetMoreDugme"));
+		Run("click AskFriendsDugme", "click xDugme", "wait 0.1");
+		Assert.True(Printed("Platforma: AskFriends"));
+		Assert.False(Shown("NoMoreLivesEkran"));
+		Assert.True(Shown("TreciEkran"));
 	}
 
 	[Fact]

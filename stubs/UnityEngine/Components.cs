@@ -1,6 +1,7 @@
 // Stand-in for the game engine (UnityEngine): the built-in components. They hold the state the
 // scripts set (texts, textures, volumes, animation states) so the host can print it; nothing is
-// drawn, played or moved by them. Raycasts hit box colliders, axis-aligned.
+// drawn or played, and only a clip that the host gives a local position moves its object.
+// Raycasts hit box colliders, axis-aligned.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -156,6 +157,8 @@ namespace UnityEngine
 		public float time;
 		public float length = 1;
 		internal bool playing;
+		/// <summary>For the host: where set, the clip moves its object's local position from the first to the second over its length.</summary>
+		public Vector3[] localPosition;
 		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
 
@@ -207,6 +210,7 @@ namespace UnityEngine
 			foreach (AnimationState s in states.Values.Where(s => s.playing).ToList())
 			{
 				s.time += deltaTime * s.speed;
+				if (s.localPosition != null) transform.localPosition = Vector3.Lerp(s.localPosition[0], s.localPosition[1], s.time / s.length);
 				if (s.time > s.length || s.time < 0) { s.playing = false; s.time = 0; }
 			}
 		}
@@ -214,7 +218,7 @@ namespace UnityEngine
 		internal override Component CopyFor(GameObject owner)
 		{
 			Animation a = (Animation)base.CopyFor(owner);
-			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, speed = p.Value.speed, layer = p.Value.layer, length = p.Value.length });
+			a.states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, speed = p.Value.speed, layer = p.Value.layer, length = p.Value.length, localPosition = p.Value.localPosition });
 			return a;
 		}
 	}
