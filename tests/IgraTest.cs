@@ -62,6 +62,17 @@ public abstract class IgraTest : IDisposable
 		Open(4);
 	}
 
+	/// <summary>Stores the time at which lives come back, as the game keeps it.</summary>
+	protected static void StoreTime(DateTime t)
+	{
+		PlayerPrefs.SetInt("godina", t.Year);
+		PlayerPrefs.SetInt("mesec", t.Month);
+		PlayerPrefs.SetInt("dan", t.Day);
+		PlayerPrefs.SetInt("sat", t.Hour);
+		PlayerPrefs.SetInt("minut", t.Minute);
+		PlayerPrefs.SetInt("sekunda", t.Second);
+	}
+
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	/// <summary>A root object, also an inactive one, as the scene holds it.</summary>
 	protected static GameObject Root(string name) { return Engine.Roots().First(o => o.name == name); }

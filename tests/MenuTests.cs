@@ -303,16 +303,6 @@ public class MenuTests : IgraTest
 		Assert.True(Shown("MonsteriInterfejs"));
 	}
 
-	static void StoreTime(DateTime t)
-	{
-		PlayerPrefs.SetInt("godina", t.Year);
-		PlayerPrefs.SetInt("mesec", t.Month);
-		PlayerPrefs.SetInt("dan", t.Day);
-		PlayerPrefs.SetInt("sat", t.Hour);
-		PlayerPrefs.SetInt("minut", t.Minute);
-		PlayerPrefs.SetInt("sekunda", t.Second);
-	}
-
 	[Fact]
 	public void AtZeroLivesALifeComesBackOnceTheStoredTimeHasPassed()
 	{
