@@ -203,15 +203,18 @@ public class Ekran2 : MonoBehaviour {
 	
 	/// <summary>
 	/// Entry point for progress from another component, given as a decimal string; Int32.Parse
-	/// throws on anything else, and a value above 11 is not capped here, so it would overrun Nivoi.
+	/// throws on anything else, and a value above 11 is capped as in OnEnable.
 	/// </summary>
 	public void CloudRezultat(string pom)
 	{
 		OtkljucanoDo = System.Int32.Parse(pom);
+		if (OtkljucanoDo > 11) OtkljucanoDo = 11;
 		for (int i = 0; i < 12; i++)      //12
 		{
 			if (i > OtkljucanoDo)
 				SliciceNivoi[i].renderer.material.color = new Color(0.2f, 0.2f, 0.2f, 1f);
+			else
+				SliciceNivoi[i].renderer.material.color = new Color(1f, 1f, 1f, 1f);
 		}
 		
 		// As in OnEnable, the strip goes to the second page once the highest level is past the

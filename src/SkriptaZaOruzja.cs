@@ -62,12 +62,12 @@ public class SkriptaZaOruzja : MonoBehaviour {
         //uzima nivo
         nivo = PlayerPrefs.GetInt("nivo");
 
-        // For example, level 13 becomes 1. Level 12 stays 12, and after the decrement below it
-        // becomes row index 11.
+        // For example, level 13 becomes 1 and level 24 becomes 12. Level 12 stays 12, and after the
+        // decrement below it becomes row index 11.
         if (nivo > 12)
         {
             //ukoliko je iznad 12tog nivoa, nivoi se ponavljaju ispocetka
-            nivo = nivo % 12;
+            nivo = (nivo - 1) % 12 + 1;
         }
 
         int[] tempVerovatnoce = new int[13];

@@ -385,13 +385,19 @@ public class MenuTests : IgraTest
 	}
 
 	[Fact]
-	public void CloudRestoreOfSixLevelsShowsTheSecondPageWithTheSixthPulsing()
+	public void CloudRestoreOfSixLevelsShowsThemUnlockedOnTheSecondPageWithTheSixthPulsing()
 	{
 		OpenAt(2);
 		Run("send Komunikacija CloudSaveVraca 6");
 		Assert.Equal(6, PlayerPrefs.GetInt("OtkljucanoDo"));
 		Assert.Equal(-24f, Find("Levels").transform.position.x);
 		Assert.True(Get<Animation>("Level7").IsPlaying("playpulse"));
+		// The levels dimmed when the screen opened are shown unlocked now.
+		Assert.Equal(1f, Get<Renderer>("Level7").material.color.r);
+		Assert.Equal(0.2f, Get<Renderer>("Level8").material.color.r);
+		// A value past the last level stands for the last level.
+		Run("send Komunikacija CloudSaveVraca 14");
+		Assert.True(Get<Animation>("Level12").IsPlaying("playpulse"));
 	}
 
 	[Fact]
