@@ -470,7 +470,7 @@ public class Ekran1 : MonoBehaviour
         }
     }
 
-    string rez;
+    string rez=string.Empty;
     int BrojZivota;
     public TextMesh ZivotiSrce;
 

@@ -28,7 +28,7 @@ public class Ekran2 : MonoBehaviour {
 
 	public GameObject Levels;
 	
-	private string rez;
+	private string rez=string.Empty;
 	private int brojLevela;
 
 	private float VremeKlika;
@@ -117,6 +117,13 @@ public class Ekran2 : MonoBehaviour {
 			TackicaDesno.localScale = VecaTackica;
 			
 
+		}
+		else
+		{
+			// Otherwise the strip starts on the first page, also when it was left on the second.
+			Levels.transform.position = new Vector3(0f, Levels.transform.position.y, Levels.transform.position.z);
+			TackicaLevo.localScale = VecaTackica;
+			TackicaDesno.localScale = ManjaTackica;
 		}
 		Nivoi[OtkljucanoDo].animation.Play("playpulse");
 		DugmeSrce.SetActive(false);

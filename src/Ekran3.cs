@@ -20,7 +20,7 @@ public class Ekran3 : MonoBehaviour {
 	
 	
 	
-	private string rez;
+	private string rez=string.Empty;
 	
 	
 	public GameObject Kljuc;

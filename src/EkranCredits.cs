@@ -9,7 +9,7 @@ public class EkranCredits : MonoBehaviour {
 	public GameObject PrviEkran;
 	public GameObject BackDugme;
 	public GameObject MonsteriInterfejs;
-	private string rez;
+	private string rez=string.Empty;
 	public GameObject ZvukGame;
 	public GameObject Tekstovi;
 	public GameObject mogaDugme;

@@ -18,7 +18,7 @@ public class EkranZaOtkljucavanjeStivena : MonoBehaviour {
 	public GameObject[] mogaDugmici;
 	public GameObject EkranzaOtkljucanogStivena;
 	
-	private string rez;
+	private string rez=string.Empty;
 	private bool dozvoljenoKliktanje = true;
 	
 	void Start () {

@@ -10,7 +10,7 @@ public class FacebookEkran : MonoBehaviour {
 	public GameObject GoogleEkran;
 	public GameObject PrviEkran;
 
-	private string rez;
+	private string rez=string.Empty;
 	private bool LogovanNaGoogle;
 
 	// Use this for initialization

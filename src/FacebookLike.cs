@@ -16,7 +16,7 @@ public class FacebookLike : MonoBehaviour {
 		Debug.Log ("facebooklike");
 	}
 
-	private string rez;
+	private string rez=string.Empty;
 
 	void Update () {
 		if(Input.GetMouseButtonDown(0)){

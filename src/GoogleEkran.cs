@@ -10,7 +10,7 @@ public class GoogleEkran : MonoBehaviour {
 	public GameObject KomunikacijaGame;
 	public GameObject PrviEkran;
 
-	private string rez;
+	private string rez=string.Empty;
 
 	// Use this for initialization
 	void Start () {

@@ -8,7 +8,7 @@ public class JeziciEkran : MonoBehaviour {
 	public GameObject ZvukGame;
 	public GameObject JeziciDugme;
 	public GameObject XDugme;
-	string rez;
+	string rez=string.Empty;
 	
 	/// <summary>
 	/// Cursor index: 0 is the back button, 1 to 16 are the flags laid out four per row; it also

@@ -5,7 +5,7 @@ public class KameraStrip : MonoBehaviour {
 	public GameObject Slike;
   public GameObject tekst1;
 	public GameObject SkipDugme;
-	string rez;
+	string rez=string.Empty;
 	private  int stanje = 1;
 	
 	// Use this for initialization

@@ -8,7 +8,7 @@ public class LeaderBoardEkran : MonoBehaviour {
 	public GameObject ZvukGame;
 	public GameObject Ekran1;
 	public GameObject KomunikacijaGame;
-	string rez;
+	string rez=string.Empty;
 
 	// Use this for initialization
 	void Start () {

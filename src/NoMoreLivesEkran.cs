@@ -4,7 +4,7 @@ using System.Collections;
 public class NoMoreLivesEkran : MonoBehaviour {
 
 	public GameObject KomunikacijaGame;
-	private string rez;
+	private string rez=string.Empty;
 
 	void Start () {
 		KomunikacijaGame = GameObject.Find("Komunikacija");

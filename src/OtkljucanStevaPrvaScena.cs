@@ -7,7 +7,7 @@ using UnityEngine;
 public class OtkljucanStevaPrvaScena : MonoBehaviour {
 
 	public GameObject Ekran3;
-	string rez;
+	string rez=string.Empty;
 	public GameObject ZvukGame;
 
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System;
 
 public class PauseMenu : MonoBehaviour {
-	string rez;
+	string rez=string.Empty;
 
 	public GameObject SoundHolder;
 	public GameObject Settings;

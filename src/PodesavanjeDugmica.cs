@@ -45,7 +45,8 @@ public class PodesavanjeDugmica : MonoBehaviour {
 			NovaTrenutnaPozicija=new Vector3(TrenutnaPozicija.x,Mathf.Clamp(TrenutnaPozicija.y,-9.0f,8),-49);
 			Deo.position=Vector3.MoveTowards(Deo.position,NovaTrenutnaPozicija,0.5f);
 		}
-		if(Input.GetMouseButtonUp(0)){
+		// Only the end of a drag saves; a release after OK or an empty spot saves nothing.
+		if(Input.GetMouseButtonUp(0) && Pomeraj){
 			Debug.Log(NovaTrenutnaPozicija);
 			Pomeraj=false;
 			// Saved by object name as local position, so the keys match whatever reads

@@ -43,7 +43,7 @@ public class SkriptaZaNagradniBooster : MonoBehaviour {
 			PlayerPrefs.SetInt("booster1", pom);		
 		}
 	}
-	private string rez;
+	private string rez=string.Empty;
 	// Update is called once per frame
 	void Update () {
 		#region NoMoreEkran
@@ -78,6 +78,8 @@ public class SkriptaZaNagradniBooster : MonoBehaviour {
 					}
 				}
 		    }
+			// The name is cleared, so a later release with no press here acts on no button.
+			rez=string.Empty;
 		 }
 	}
 	private void AnimateButton(GameObject btn,int Onoff){

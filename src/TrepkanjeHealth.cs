@@ -11,8 +11,9 @@ public class TrepkanjeHealth : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Unity stops the coroutine when the object is disabled, so enabling it again restarts the
-		// blink from the first child.
+		// Unity stops the coroutine when the object is disabled, but not when only this component is;
+		// the old blink is stopped here, so enabling it again restarts one blink from the first child.
+		StopAllCoroutines();
 		StartCoroutine(Trepkaj());
 	}
 	

@@ -217,6 +217,8 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
+		public void StopAllCoroutines() { Engine.StopAll(this, false); }
+
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = Method(methodName, value != null);
