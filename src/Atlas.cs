@@ -25,10 +25,8 @@ public int red;
 		uvv4.y = (red+visina) * (1 / Tiles);
 	
 		
-			Mesh mesh = new Mesh ();
-			MeshFilter meshF = new MeshFilter ();
-			meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
-			mesh = meshF.mesh;
+			MeshFilter meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
+			Mesh mesh = meshF.mesh;
 		
 			// Corner order must match the mesh's vertex order; the component removes itself once
 			// the UVs are set.

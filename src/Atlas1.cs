@@ -24,10 +24,8 @@ public class Atlas1 : MonoBehaviour {
 		uvv4.y = (red+visina) * (1 / Tiles);
 	
 		
-			Mesh mesh = new Mesh ();
-			MeshFilter meshF = new MeshFilter ();
-			meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
-			mesh = meshF.mesh;
+			MeshFilter meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
+			Mesh mesh = meshF.mesh;
 		
 			// Corners go in as bottom-left, top-right, bottom-right, top-left to fit this mesh's
 			// vertices.

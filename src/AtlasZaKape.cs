@@ -73,10 +73,8 @@ public class AtlasZaKape : MonoBehaviour {
 		uvv4.y = (red+visina) * (1 / Tiles);
 		
 		
-			Mesh mesh = new Mesh ();
-			MeshFilter meshF = new MeshFilter ();
-			meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
-			mesh = meshF.mesh;
+			MeshFilter meshF = (MeshFilter)gameObject.GetComponent ("MeshFilter");
+			Mesh mesh = meshF.mesh;
 		
 			mesh.uv = new Vector2[] {
 					uvv1,
