@@ -192,7 +192,6 @@ public class Ekran2 : MonoBehaviour {
         {
             if (PlayerPrefs.HasKey("highscoreNivo" + (i + 1)))
             {
-                int pomocna = PlayerPrefs.GetInt("highscoreNivo" + (i + 1));
                    
               
                     UkljuciZvezdice(i);

@@ -126,10 +126,9 @@ public class KameraStrip : MonoBehaviour {
 	string RaycastFunct(Vector3 tach)
 	{
 		
-		Vector3 vr1 = new Vector3 (tach.x , tach.y, tach.z);
 		// Pushes the ray origin 4.71 units forward from the screen point before casting.
-		Ray ray = Camera.main.ScreenPointToRay(vr1 + Vector3.forward*(4.8f - 0.09f));	
-		RaycastHit hit = new RaycastHit();	
+		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward*(4.8f - 0.09f));	
+		RaycastHit hit;
 
 		// Only hits within 30 units count; a miss returns an empty string, which callers treat as
 		// nothing pressed.

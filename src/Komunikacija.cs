@@ -338,7 +338,6 @@ public class Komunikacija : MonoBehaviour
 	}
 	public void UpaliNotifikacije()
 	{
-		int broj = 51;
 	}
 	
 	public void ProcitajJezikSistema()

@@ -215,12 +215,10 @@ public class PauseMenu : MonoBehaviour {
 		return string.Empty;
 	}
 	void SacuvajSledeceVreme(){
-		// Stores the moment ten minutes from now as separate PlayerPrefs fields; the local span is
-		// never used.
+		// Stores the moment ten minutes from now as separate PlayerPrefs fields.
 		DateTime sadavreme=DateTime.Now;
 		DateTime sledecavreme=sadavreme.AddMinutes(10);
 	
-		TimeSpan ceka=sadavreme-sledecavreme;
 		PlayerPrefs.SetInt("godina",sledecavreme.Year);
 		PlayerPrefs.SetInt("mesec",sledecavreme.Month);
 		PlayerPrefs.SetInt("dan",sledecavreme.Day);

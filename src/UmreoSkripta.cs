@@ -45,7 +45,6 @@ public class UmreoSkripta : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int prikazivanje = PlayerPrefs.GetInt("brojPrikazivanja");
         // A fresh install stores 1 so later reads find a value.
         if (PlayerPrefs.HasKey("brojPrikazivanja"))
         {
@@ -352,13 +351,12 @@ public class UmreoSkripta : MonoBehaviour
         return tmpHighScore;
     }
     /// <summary>
-    /// Stores the moment 10 minutes from now field by field; the computed difference is not used.
+    /// Stores the moment 10 minutes from now field by field.
     /// </summary>
     void SacuvajSledeceVreme()
     {
         DateTime sad = DateTime.Now;
         DateTime vreme = sad.AddMinutes(10);
-        TimeSpan ts = sad - vreme;
         PlayerPrefs.SetInt("godina", vreme.Year);
         PlayerPrefs.SetInt("mesec", vreme.Month);
         PlayerPrefs.SetInt("dan", vreme.Day);
