@@ -27,7 +27,7 @@ public class Prati : MonoBehaviour
         // Camera view width in world units, taken from a view height of 20; for example, 16:9
         // gives about 35.6, so the camera center stays within about ±86.2 and the view stays
         // within ±104.
-        float sirina = 20 * (((float)Screen.width) / ((float)Screen.height));
+        float sirina = 20 * ((float)Screen.width / Screen.height);
         granicaLevo = -104 + sirina / 2;
         granicaDesno = 104 - sirina / 2;
         ziiivje = true;
