@@ -23,7 +23,7 @@ public class Logo : MonoBehaviour {
 	public GameObject Linija7;
 	int stanje=-1;
 	bool y8logo=true;
-	bool josjedankontrolniboolfuj;
+	bool prvoPaljenje;
 	
 	
 	/// <summary>
@@ -34,7 +34,7 @@ public class Logo : MonoBehaviour {
 		if(y8logo){
 			BelaPozadina.SetActive(true);
 			NarandzastaPoz.SetActive(false);
-			if(josjedankontrolniboolfuj){
+			if(prvoPaljenje){
 				yield return new WaitForSeconds(2);
 			}
 			Y8Logo.SetActive(true);
@@ -98,12 +98,12 @@ public class Logo : MonoBehaviour {
 		PlayerPrefs.SetInt("UpaliReklame",1);
 		// Only the first run sets VecPaljeno and loads scene 1; later runs load scene 2.
 		if(PlayerPrefs.HasKey("VecPaljeno")){
-			josjedankontrolniboolfuj=false;
+			prvoPaljenje=false;
 			StartCoroutine(PrikaziY8Logo(2));
 		}
 		else{
 			PlayerPrefs.SetString("VecPaljeno","nesto");
-			josjedankontrolniboolfuj=true;
+			prvoPaljenje=true;
 			StartCoroutine(PrikaziY8Logo(1));
 		}
 		
