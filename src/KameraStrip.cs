@@ -142,10 +142,10 @@ public class KameraStrip : MonoBehaviour {
 	public void PromeniNesto()
 	{
 		// Plays the camera animation one second later.
-		StartCoroutine("Nesto");
+		StartCoroutine("PustiKameru");
 	}
 	
-	IEnumerator Nesto()
+	IEnumerator PustiKameru()
 	{
 		yield return new WaitForSeconds(1);
 		gameObject.animation.Play("KameraStrip");
